@@ -24,7 +24,12 @@ namespace Toolbar_Editor_Plugin
             foreach (ItemsTypes itemType in Enum.GetValues(typeof(ItemsTypes)))
             {
                 tree.ImageList.Images.Add(itemType.ToString(), new System.Drawing.Bitmap(16, 16));
-                tools.Items.Add("Add " + itemType, null, (s, e) => Add(new ToolbarItems(itemType)));
+                tools.Items.Add("Add " + itemType, null, (s, e) =>
+                {
+                    if (tree.SelectedNode?.Level != 0 && Item?.ItemType != ItemsTypes.dropdown) return;
+                    tree.SelectedNode.Nodes.Add(new ToolbarItems(itemType));
+                    tree.SelectedNode.Expand();
+                });
             }
             tools.Items.Add("Remove", null, (s, e) => tree.SelectedNode?.Remove());
             tools.Items.Add("Save", null, (s, e) => new XElement("toolbars", tree.Nodes.Cast<TreeNode>().Select(ToXml)).Save(file));
@@ -56,13 +61,6 @@ namespace Toolbar_Editor_Plugin
             control.Name = name;
             fields.Controls.AddRange(new Control[] { new Label { Text = name }, control });
             return control;
-        }
-
-        void Add(ToolbarItems item)
-        {
-            if (tree.SelectedNode?.Level != 0 && Item?.ItemType != ItemsTypes.dropdown) return;
-            tree.SelectedNode.Nodes.Add(item);
-            tree.SelectedNode.Expand();
         }
 
         static XElement ToXml(TreeNode node)

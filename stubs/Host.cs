@@ -2,7 +2,6 @@
 using Notepad_X.Plugin;
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 
 namespace Notepad_X.Plugin
@@ -40,7 +39,7 @@ namespace Notepad_X
 
         public static void LoadPlugins(string path)
         {
-            foreach (var type in Assembly.LoadFrom(path).GetTypes().Where(typeof(IPlugin).IsAssignableFrom))
+            foreach (var type in System.Reflection.Assembly.LoadFrom(path).GetTypes().Where(typeof(IPlugin).IsAssignableFrom))
             {
                 var plugin = (IPlugin)Activator.CreateInstance(type);
                 Console.WriteLine($"{plugin.Name} {plugin.Version} by {plugin.Author}: {plugin.Description}");

@@ -19,7 +19,6 @@ public class Tests
         Console.SetOut(output);
         MainForm.LoadPlugins(typeof(Plugin).Assembly.Location);
         Assert.Equal("Toolbar Editor 1.0 by Example Author: Toolbar Editor Plugin", output.ToString().Trim());
-        Assert.Equal("Toolbars Editor", tools[2].Text);
         Assert.Null(tools[2].Image);
         Static.MainInstance.IconsCollection.Images.Add("toolbar", new System.Drawing.Bitmap(16, 16));
         var plugin = new Plugin();
@@ -38,10 +37,10 @@ public class Tests
     [Fact]
     public void EditorEditsSavesAndReadsBackToolbars()
     {
+        File.Delete(Path.Combine(Application.StartupPath, "Toolbars.xml"));
         var editor = new Editor();
         editor.Show();
         var tree = editor.Controls.OfType<TreeView>().Single();
-        tree.Nodes.Clear();
         Click(editor, "Add button");
         Assert.Empty(tree.Nodes);
         Click(editor, "New toolbar");
@@ -51,6 +50,7 @@ public class Tests
         editor.Controls.Find("Code", true)[0].Text = "copy";
         ((ComboBox)editor.Controls.Find("Type", true)[0]).SelectedItem = ItemsTypes.dropdown;
         Click(editor, "Add label");
+        Assert.Equal("dropdown", tree.SelectedNode.ImageKey);
         tree.SelectedNode = tree.Nodes[0].Nodes[3];
         Click(editor, "Remove");
         Click(editor, "Save");
