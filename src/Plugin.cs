@@ -36,7 +36,7 @@ namespace Toolbar_Editor_Plugin
             {
                 _menuItem.Image = Static.MainInstance.IconsCollection.Images["toolbar"];
             }
-            _menuItem.Click += new System.EventHandler(_menuItem_Click);
+            _menuItem.Click += _menuItem_Click;
             // Placed at index 2, so Menu_Tools must already hold at least two items or Insert
             // throws.
             Static.MainInstance.system_menuItem_Get("Menu_Tools").DropDownItems.Insert(2, _menuItem);
